@@ -1,0 +1,1 @@
+<%@ Application Inherits="Parcial4_GalveMex.MvcApplication" Language="C#" %>
