@@ -38,6 +38,13 @@ grades()
 check "grades 4, 4, 5 pass" "$(grades 4 4 5)" "Código: 17" "Nombre: Ana" "Materia: Calculo" "Promedio: 4.33" "HA APROBADO LA MATERIA"
 check "an average of exactly 4 fails" "$(grades 4 4 4)" "Promedio: 4<" "NO HA ALCANZANDO LA NOTA SUFICIENTE"
 check "a POST without the token is refused" "$(curl -s http://127.0.0.1:8080/ --data 'codEstudiante=17&nota1=4&nota2=4&nota3=5')" "!Promedio" "!HA APROBADO"
+# buy PAGE QUANTITY PRICE: posts a purchase form.
+buy()
+{
+    curl -s http://127.0.0.1:8080/Parcial/$1 --data "cantArticulos=$2&valorUnitario=$3"
+}
+check "5 at 25000 get 20% off" "$(buy CalculoCompra 5 25000)" "Total: 125000<" "Descuento: 25000<" "A pagar: 100000<"
+check "exactly 100000 gets no discount" "$(buy CalculoCompra 4 25000)" "Total: 100000<" "Descuento: 0<" "LA COMPRA NO POSEE DESCUENTO"
 
 echo "$passed passed, $failed failed"
 [ $failed -eq 0 ]
