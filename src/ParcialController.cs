@@ -105,8 +105,7 @@ namespace Parcial4_GalveMex.Controllers
             double precio = Convert.ToDouble(obCalculo.valorUnitario);
             double total = cantidad * precio;
           
-            // Bounds are strict, so a total of exactly 10000 or 20000 gets no discount, and any
-            // total from 20000 through 20001 gets none either; 50000 itself also gets none.
+            // Bounds are strict, so a total of exactly 10000, 20000 or 50000 gets no discount.
             if (total > 10000 && total < 20000)
             {
                 double descuento = total * 0.10;
@@ -121,7 +120,7 @@ namespace Parcial4_GalveMex.Controllers
                 ViewBag.final = final;
             }
             
-            else if(total > 20001 && total < 50000)
+            else if(total > 20000 && total < 50000)
             {
                 double descuento = total * 0.30;
                 double final = total - descuento;
