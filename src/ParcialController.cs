@@ -105,7 +105,8 @@ namespace Parcial4_GalveMex.Controllers
             double precio = Convert.ToDouble(obCalculo.valorUnitario);
             double total = cantidad * precio;
           
-            // Bounds are strict, so a total of exactly 10000, 20000 or 50000 gets no discount.
+            // A total of exactly 10000 gets no discount; 20000 and 50000 start the 30% and 50%
+            // brackets.
             if (total > 10000 && total < 20000)
             {
                 double descuento = total * 0.10;
@@ -120,7 +121,7 @@ namespace Parcial4_GalveMex.Controllers
                 ViewBag.final = final;
             }
             
-            else if(total > 20000 && total < 50000)
+            else if(total >= 20000 && total < 50000)
             {
                 double descuento = total * 0.30;
                 double final = total - descuento;
@@ -134,7 +135,7 @@ namespace Parcial4_GalveMex.Controllers
                 ViewBag.mensaje = mensaje;
             }
            
-            else if (total > 50000)
+            else if (total >= 50000)
             {
                 // For example, a total of 60000 gives 30000 of discount and 30000 to pay.
                 double descuento = total * 0.50;

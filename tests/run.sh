@@ -46,8 +46,8 @@ buy()
 check "5 at 25000 get 20% off" "$(buy CalculoCompra 5 25000)" "Total: 125000<" "Descuento: 25000<" "A pagar: 100000<"
 check "exactly 100000 gets no discount" "$(buy CalculoCompra 4 25000)" "Total: 100000<" "Descuento: 0<" "LA COMPRA NO POSEE DESCUENTO"
 check "3 at 5000 get 10% off" "$(buy CalculoPrecio 3 5000)" "Total: 15000<" "DESCUENTO DEL 10%" "Descuento: 1500<" "A pagar: 13500<"
-check "1 at 20001 gets 30% off" "$(buy CalculoPrecio 1 20001)" "DESCUENTO DEL 30%"
-check "6 at 10000 get 50% off" "$(buy CalculoPrecio 6 10000)" "Total: 60000<" "DESCUENTO DEL 50%" "Descuento: 30000<" "A pagar: 30000<"
+check "2 at 10000 get 30% off" "$(buy CalculoPrecio 2 10000)" "DESCUENTO DEL 30%"
+check "5 at 10000 get 50% off" "$(buy CalculoPrecio 5 10000)" "Total: 50000<" "DESCUENTO DEL 50%" "Descuento: 25000<" "A pagar: 25000<"
 check "an empty quantity gets no discount" "$(buy CalculoPrecio '' 5000)" "Total: 0<" "LA COMPRA NO POSEE DESCUENTO"
 
 echo "$passed passed, $failed failed"
